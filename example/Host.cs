@@ -89,7 +89,8 @@ public static class Host
         if (word[0] == "wait")
         {
             // Frames of 1/32 s keep the sums of deltaTime exact.
-            for (var i = 0; i < float.Parse(word[1], CultureInfo.InvariantCulture) * 32; i++) Engine.Frame(1f / 32);
+            var frames = float.Parse(word[1], CultureInfo.InvariantCulture) * 32;
+            for (var i = 0; i < frames; i++) Engine.Frame(1f / 32);
         }
         else if (word[0] == "mission") PlayerPrefs.SetInt("Mission", int.Parse(word[1]));
         else if (ev == "zombies") zombies.SetActive(true);
