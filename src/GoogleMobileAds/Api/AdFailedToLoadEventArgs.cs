@@ -1,6 +1,4 @@
 using UnityEngine;
-using GoogleMobileAds.Api;
-using GoogleMobileAds;
 
 namespace GoogleMobileAds.Api
 {
